@@ -1,0 +1,49 @@
+using ZalvoRo.Revit.BeamReinforcement.Core;
+using System;
+using Ac.AppApi.Controllers.Interfaces;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.UI;
+using Transaction = Autodesk.Revit.Attributes.TransactionAttribute;
+using Ac.Products;
+using Ac.Mui;
+
+namespace ZalvoRo.Revit.BeamReinforcement.Commands
+{
+	/// <summary>
+	/// Manual mode lets Core wrap creation in its own transaction group, making all changes one
+	/// undo step.
+	/// </summary>
+	[Regeneration(RegenerationOption.Manual), Transaction(TransactionMode.Manual)]
+	public class cCreateBeamReinforcement : IExternalCommand, ISmartRevitAppWithResult
+	{
+		#region Methods
+
+		public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+		{
+			return Execute(commandData.Application);
+		}
+
+		/// <summary>
+		/// Static entry for callers that have only a UIApplication.
+		/// </summary>
+		public static Result Execute(UIApplication UiApp)
+		{
+			var obj = new cCreateBeamReinforcement();
+			return obj.Start(UiApp);
+		}
+
+		public Result Start(UIApplication UiApp)
+		{
+			Core.Core core = new Core.Core()
+			{
+				UiApp = UiApp,
+				Action = "cCreateBeamReinforcement",
+				ActionParam = string.Empty,
+			};
+			core.Start();
+			return core.Result;
+		}
+
+		#endregion Methods
+	}
+}

@@ -1,0 +1,29 @@
+namespace ZalvoRo.Revit.Extentions.Common.Controls.SortMarkClasses.Controllers
+{
+    /// <summary>
+    /// Mutable row of six strings, none of them validated.
+    /// </summary>
+    public class SortMarkViewItem
+    {
+        public string CurrentMark { get; set; }
+        public string NewMark { get; set; }
+        public string SortMarkId { get; set; }
+        public string LastSortMarkId { get; set; }
+        public string CalculatedSortMarkId { get; set; }
+        public string LastCalculatedSortMarkId { get; set; }
+        /// <summary>
+        /// Null values print as empty text, and the calculated ids are labelled "Index", not by
+        /// their property names.
+        /// </summary>
+        public override string ToString()
+        {
+            return
+                $"CurrentMark : {CurrentMark}, " +
+                $"New Mark : {NewMark}, " +
+                $"Sort Mark Id : {SortMarkId}, " +
+                $"Last Sort Mark Id : {LastSortMarkId}, " +
+                $"Calculated Index : {CalculatedSortMarkId}, " +
+                $"Last Calculated Index : {LastCalculatedSortMarkId}";
+        }
+    }
+}

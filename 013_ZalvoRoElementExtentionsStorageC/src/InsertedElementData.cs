@@ -1,0 +1,47 @@
+using Autodesk.Revit.DB;
+using System.Collections.Generic;
+
+namespace ZalvoRo.ElementExtentions.StorageClasses
+{
+    public class InsertedElementData
+    {
+        public List<InsertedElementDataItem> Items;
+        public InsertedElementData()
+        {
+            Items = new List<InsertedElementDataItem>();
+        }
+
+        public InsertedElementDataItem AddItem(Element RelatedElement, Element InsertedElement)
+        {
+            InsertedElementDataItem item = new InsertedElementDataItem();
+            item.RelatedElement = RelatedElement;
+            item.InsertedElement = InsertedElement;
+            AddItem(item);
+            return item;
+        }
+
+        public void AddItem(InsertedElementDataItem item)
+        {
+            // Items is a public field that can be set to null, so it is recreated before adding.
+            if (Items == null) Items = new List<InsertedElementDataItem>();
+            Items.Add(item);
+        }
+
+        public void Delete(Element Inserted)
+        {
+            if (Items != null)
+            {
+                foreach (InsertedElementDataItem item in Items)
+                {
+                    if (item.InsertedElement.UniqueId == Inserted.UniqueId)
+                    {
+                        Items.Remove(item);
+                        // Stopping here is required, because continuing the foreach after Remove
+                        // would throw. So only the first pair with a matching UniqueId is removed.
+                        break;
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Reflection;
+
+using Ac;
+using Ac.Mui;
+
+namespace ZalvoRo.SmartBrowser.Mui;
+
+public static class SmartBrowserMui
+{
+    /// <summary>
+    /// NoInlining keeps GetExecutingAssembly resolving to this assembly even when called from
+    /// elsewhere.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetString(string mlCode, string defaultValue = "")
+    {
+        string localizedString = Ac.Mui.Localization.GetString(Assembly.GetExecutingAssembly(), mlCode, defaultValue);
+        return localizedString;
+    }
+
+    /// <summary>
+    /// Unlike the overload above, this looks up the caller's assembly; NoInlining keeps that caller
+    /// correct.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetString(string name, object[] arguments)
+    {
+        string localizedString = Ac.Mui.Localization.GetString(Assembly.GetCallingAssembly(), name, arguments);
+        return localizedString;
+    }
+
+    public static void SetControlsText(System.Windows.Forms.Control container)
+    {
+        Ac.Mui.Localization.SetControlsText(container);
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZalvoRo.SmartBrowser.Mui;
+
+/// <summary>
+/// Has no members; constructing it does nothing.
+/// </summary>
+public class SmartBrowserMuiHack
+{
+    public SmartBrowserMuiHack()
+    {
+
+    }
+}
