@@ -27,7 +27,7 @@ namespace ZalvoRo.Wpf.Preload
             new Wpf.Styles.WpfStylesPreload();
 
             // ZalvoRo.Wpf.Controls
-            new Controls.Preload();
+            new Controls.WpfControlsHack();
 
             // ZalvoRo.Wpf.Common
             new Common.Preload();

@@ -2,8 +2,6 @@ using System.IO;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
 using ZalvoRo.Revit.BeamReinforcement.Menu;
-using Ac.AppApi.License;
-using ZalvoRo.Parameters;
 using ZalvoRo.Licensing;
 using Ac.Mui;
 using ZalvoRo.Utilities;

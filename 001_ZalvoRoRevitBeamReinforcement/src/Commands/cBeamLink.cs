@@ -3,7 +3,6 @@ using System;
 using Ac.AppApi.Controllers.Interfaces;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
-using Transaction = Autodesk.Revit.Attributes.TransactionAttribute;
 using Ac.Products;
 using Ac.Mui;
 using Autodesk.Revit.DB.Structure;

@@ -3,7 +3,7 @@ using System;
 using Ac.AppApi.Controllers.Interfaces;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
-using Transaction = Autodesk.Revit.Attributes.TransactionAttribute;
+using Autodesk.Revit.DB;
 using Ac.Products;
 using Ac.Mui;
 

@@ -5,6 +5,7 @@ using Ac.Products;
 using ZalvoRo.Utilities.AppDomainUtils;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
 
 namespace ZalvoRo.Revit.BeamReinforcement.Commands
 {

@@ -24,7 +24,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using ZalvoRo.Utilities.AppDomainUtils;
-using Autodesk.Revit.DB.Events;
 using Ac.Mui;
 
 

@@ -1,8 +1,6 @@
 using Autodesk.Revit.UI;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using Ac.AppApi.License;
-using ZalvoRo.Parameters;
 using Ac.Mui;
 using ZalvoRo.Licensing;
 using ZalvoRo.Revit.MenuBuilder.Ribbon;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Ac.AppApi.Controllers.Interfaces;
 using Ac.AppApi.Models.Menu;
-using ZalvoRo.Parameters;
 using ZalvoRo.Licensing;
 using Ac.Mui;
 using Autodesk.Revit.UI;

@@ -1,8 +1,6 @@
 using ZalvoRo.Wpf.Preload;
-using ZalvoRo.Wpf.Styles.Icons;
 using System.Windows;
 using System.Windows.Controls;
-using Button = ZalvoRo.Wpf.Controls.Button;
 
 namespace ZalvoRo.BimTreeCore.UI.Grouping
 {

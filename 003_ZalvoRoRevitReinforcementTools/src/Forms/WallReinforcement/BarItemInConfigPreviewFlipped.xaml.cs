@@ -10,6 +10,12 @@ public partial class BarItemInConfigPreviewFlipped : UserControl
     public BarItemInConfigPreviewFlipped()
     {
         this.InitializeComponent();
+        // Follows the DataContext, so a change of its properties rebuilds the preview.
+        this.DataContextChanged += (sender, e) =>
+        {
+            if (e.OldValue is INotifyPropertyChanged oldContext) oldContext.PropertyChanged -= this.OnCustomConnectionChanged;
+            if (e.NewValue is INotifyPropertyChanged newContext) newContext.PropertyChanged += this.OnCustomConnectionChanged;
+        };
     }
 
     /// <summary>

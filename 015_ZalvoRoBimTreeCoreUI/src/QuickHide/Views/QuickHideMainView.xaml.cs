@@ -1,5 +1,4 @@
 using ZalvoRo.BimTreeCore.ViewModels.BIM;
-using ZalvoRo.Common.Extensions;
 using ZalvoRo.Wpf.Extensions.Base;
 using ZalvoRo.Wpf.Preload;
 using Autodesk.Revit.DB;

@@ -1,4 +1,3 @@
-using ZalvoRo.Revit.FramingExtensions4D.Classes.Framing.StructuralFramingComponentDatas;
 
 namespace ZalvoRo.Revit.FramingExtensions4D.Classes.Framing.Update
 {

@@ -1,0 +1,9 @@
+namespace ZalvoRo.HelpWindow.ToolTipModlessWindow
+{
+	/// <summary>
+	/// Created by Preloader only to load this library early; holds no state.
+	/// </summary>
+	public class HelpItem
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalvoRo.Wpf.Extensions
+{
+	/// <summary>
+	/// Created by Preloader only to load this library early; holds no state.
+	/// </summary>
+	public class WpfStylesPreload
+	{
+	}
+}

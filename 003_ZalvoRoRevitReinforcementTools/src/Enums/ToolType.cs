@@ -1,0 +1,7 @@
+namespace ZalvoRo.Revit.ReinforcementTools.Enums
+{
+    public enum ToolType
+    {
+        Beam
+    }
+}

@@ -1,0 +1,15 @@
+using Autodesk.Revit.DB;
+
+namespace ZalvoRo.Geometry
+{
+    public static class CurveUtils
+    {
+        /// <summary>
+        /// End point 0 (start) or 1 (end) of a bound curve.
+        /// </summary>
+        public static XYZ GetEndPoint(Curve curve, int index)
+        {
+            return curve.GetEndPoint(index);
+        }
+    }
+}
