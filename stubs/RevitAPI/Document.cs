@@ -154,10 +154,14 @@ namespace Autodesk.Revit.DB
 
         internal void TrimUndoSteps(int from) => _undoHistory.RemoveRange(from, _undoHistory.Count - from);
 
+        /// <summary>Like Revit, a group that committed nothing leaves no undo step.</summary>
         internal void ReplaceUndoSteps(int from, string name)
         {
-            TrimUndoSteps(from);
-            _undoHistory.Add(name);
+            if (_undoHistory.Count > from)
+            {
+                TrimUndoSteps(from);
+                _undoHistory.Add(name);
+            }
         }
     }
 
