@@ -44,7 +44,7 @@ namespace ZalvoRo.Revit.BeamReinforcement.Tests
         {
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Folder, "config"));
-            ConfigAppDomain.InitAppDomain("en", Properties.Resources.ApplicationData_ProductF20, Properties.Resources.ApplicationData_SubProductF20, null, "tests");
+            ConfigAppDomain.InitAppDomain("en", Properties.Resources.ApplicationData_ProductF20, Properties.Resources.ApplicationData_SubProductF20, null, CurrentComponent.Component.DisplayName);
             Ga4Helper.Endpoint = "http://localhost:1/";
             Console.SetOut(Output);
             Answer();
