@@ -32,6 +32,8 @@ namespace ZalvoRo.Revit.BeamReinforcement.Tests
                 Assert.Equal(5, bars.Count(b => b.Style == RebarStyle.Standard && b.Name == "20M"));
                 Assert.All(bars, b => Assert.Equal("BeamReinforcement:C1", Comment(b)));
             }
+            uiApp.ActiveUIDocument.Document.Save();
+            Assert.Equal(92, new FilteredElementCollector(Document.Open(uiApp.ActiveUIDocument.Document.PathName)).OfClass(typeof(Rebar)).Count());
         }
 
         [Fact]
