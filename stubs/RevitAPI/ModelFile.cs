@@ -3,7 +3,7 @@
 //     <Level Id="1" Name="Level 1" Elevation="0" />
 //     <Family Id="2" Name="..." Category="OST_StructuralFraming" Material="Concrete" />
 //     <FamilySymbol Id="3" Name="..." Family="2"><Parameter Name="b" Double="0.98" /></FamilySymbol>
-//     <FamilyInstance Id="4" Symbol="3" Start="0,0,10" End="20,0,10" />
+//     <FamilyInstance Id="4" Symbol="3" Start="0,0,10" End="20,0,10" />   (no Start/End: no location line)
 //     <RebarBarType Id="5" Name="12M" Diameter="0.039" />   <RebarShape Id="6" Name="M_00" />
 //     <Rebar Id="7" Host="4" Type="5" Style="Standard"><Line Start="..." End="..." />
 //       <Parameter Name="Comments" String="..." /></Rebar>
@@ -34,7 +34,7 @@ namespace Autodesk.Revit.DB
                     case "Family": e = new Family { CategoryId = Category(x), StructuralMaterialType = Material(x) }; break;
                     case "FamilySymbol": e = new FamilySymbol { FamilyId = Id(x, "Family") }; break;
                     case "FamilyInstance":
-                        e = new FamilyInstance { SymbolId = Id(x, "Symbol"), Location = new LocationCurve(Line.CreateBound(Point(x, "Start"), Point(x, "End"))) };
+                        e = new FamilyInstance { SymbolId = Id(x, "Symbol"), Location = x.Attribute("Start") == null ? null : new LocationCurve(Line.CreateBound(Point(x, "Start"), Point(x, "End"))) };
                         break;
                     case "RebarBarType": e = new RebarBarType { BarDiameter = Double(x, "Diameter") }; break;
                     case "RebarShape": e = new RebarShape(); break;
@@ -69,8 +69,11 @@ namespace Autodesk.Revit.DB
                     case Family family: x.Add(new XAttribute("Category", family.CategoryId), new XAttribute("Material", family.StructuralMaterialType)); break;
                     case FamilySymbol symbol: x.Add(new XAttribute("Family", symbol.FamilyId)); break;
                     case FamilyInstance instance:
-                        var curve = ((LocationCurve)instance.Location).Curve;
-                        x.Add(new XAttribute("Symbol", instance.SymbolId), new XAttribute("Start", Text(curve.GetEndPoint(0))), new XAttribute("End", Text(curve.GetEndPoint(1))));
+                        x.Add(new XAttribute("Symbol", instance.SymbolId));
+                        if (instance.Location is LocationCurve location)
+                        {
+                            x.Add(new XAttribute("Start", Text(location.Curve.GetEndPoint(0))), new XAttribute("End", Text(location.Curve.GetEndPoint(1))));
+                        }
                         break;
                     case RebarBarType barType: x.Add(new XAttribute("Diameter", barType.BarDiameter)); break;
                     case Rebar rebar:

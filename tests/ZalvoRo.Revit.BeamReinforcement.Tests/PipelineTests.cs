@@ -87,13 +87,14 @@ namespace ZalvoRo.Revit.BeamReinforcement.Tests
         {
             UIApplication uiApp = OpenModel(Beams + Shape);
             Seed(Configuration("C1", 2, 2));
-            File.WriteAllText(ZalvoRo.Revit.ReinforcementTools.ReinforcementParameters.Model.Beam.BeamReinforcementConfiguration.Repository().FilePath, "<broken");
+            // Beam 21 has no location line: reinforcing it throws after beam 20 got its bars.
+            uiApp.ActiveUIDocument.Document.GetElement(new ElementId(21)).Location = null;
             // The error's message box is closed as soon as it shows.
             var timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
             timer.Start();
 
-            Run(uiApp, "cCreateBeamReinforcement", "20");
+            Run(uiApp, "cCreateBeamReinforcement", "20 21");
             timer.Dispose();
 
             Assert.Empty(Bars(uiApp, 20));
