@@ -117,10 +117,7 @@ namespace ZalvoRo.Revit.ReinforcementTools.ReinforcementCreator.BeamTools
             {
                 return Result.Cancelled;
             }
-            var skipped = new List<string>();
-            int rebuilt = Rebuild(beams.Where(b => GetBars(b).Any()), LinkedConfiguration, false, skipped);
-            ShowSkipped("cUpdateByBeamLinkReinforcement", skipped);
-            return rebuilt > 0 ? Result.Succeeded : Result.Cancelled;
+            return RebuildAndReport("cUpdateByBeamLinkReinforcement", beams.Where(b => GetBars(b).Any()), LinkedConfiguration, false);
         }
 
         /// <summary>
@@ -140,10 +137,7 @@ namespace ZalvoRo.Revit.ReinforcementTools.ReinforcementCreator.BeamTools
             {
                 return Result.Cancelled;
             }
-            var skipped = new List<string>();
-            int rebuilt = Rebuild(beams, _ => chosen, false, skipped);
-            ShowSkipped("cModifyBeamReinforcement", skipped);
-            return rebuilt > 0 ? Result.Succeeded : Result.Cancelled;
+            return RebuildAndReport("cModifyBeamReinforcement", beams, _ => chosen, false);
         }
         #endregion Actions
 
@@ -155,8 +149,16 @@ namespace ZalvoRo.Revit.ReinforcementTools.ReinforcementCreator.BeamTools
             {
                 return Result.Cancelled;
             }
+            return RebuildAndReport(action, beams.Where(b => GetBars(b).Any()), b => BeamReinforcementConfiguration.Find(ConfigurationName(GetBars(b))), keepMatchingBars);
+        }
+
+        /// <summary>
+        /// Rebuilds the beams and names the skipped ones in one dialog; Succeeded when a beam has bars.
+        /// </summary>
+        Result RebuildAndReport(string action, IEnumerable<FamilyInstance> beams, Func<FamilyInstance, BeamReinforcementConfiguration> configurationOf, bool keepMatchingBars)
+        {
             var skipped = new List<string>();
-            int rebuilt = Rebuild(beams.Where(b => GetBars(b).Any()), b => BeamReinforcementConfiguration.Find(ConfigurationName(GetBars(b))), keepMatchingBars, skipped);
+            int rebuilt = Rebuild(beams, configurationOf, keepMatchingBars, skipped);
             ShowSkipped(action, skipped);
             return rebuilt > 0 ? Result.Succeeded : Result.Cancelled;
         }
