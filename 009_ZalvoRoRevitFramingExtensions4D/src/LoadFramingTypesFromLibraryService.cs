@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Windows.Data;
 using System.Windows.Forms;
 using Ac.Gui.Controls;
 using Ac.Mui;
@@ -99,7 +100,12 @@ namespace ZalvoRo.Revit.FramingExtensions4D
                 model.Items.Add(CreateItem(file, loadAllWithoutChoice));
             }
             model.NewFamiliesHelpCommand = new RelayCommand(_ => HttpLinkLauncher.OpenLink(_serverAddress));
-            model.LoadAdditionalTypesCommand = new RelayCommand(_ => model.CustomItems.Items.AddRange(BrowseForFamilyFiles(true).Select(f => CreateItem(f, true))));
+            model.LoadAdditionalTypesCommand = new RelayCommand(_ =>
+            {
+                model.CustomItems.Items.AddRange(BrowseForFamilyFiles(true).Select(f => CreateItem(f, true)));
+                // The list raises no change event: the grid shows the added rows once its view is refreshed.
+                CollectionViewSource.GetDefaultView(model.CustomItems.Items).Refresh();
+            });
 
             if (!loadAllWithoutChoice && !ShowWindow(model))
             {
