@@ -94,9 +94,10 @@ namespace ZalvoRo.Revit.BeamReinforcement.Tests
             timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
             timer.Start();
 
-            Run(uiApp, "cCreateBeamReinforcement", "20 21");
+            Result result = Run(uiApp, "cCreateBeamReinforcement", "20 21");
             timer.Dispose();
 
+            Assert.Equal(Result.Failed, result);
             Assert.Empty(Bars(uiApp, 20));
             Assert.Empty(uiApp.ActiveUIDocument.Document.UndoHistory);
         }

@@ -135,6 +135,8 @@ namespace ZalvoRo.Revit.BeamReinforcement.Core
 			}
 			catch (Exception ex)
 			{
+				// Failed, so PostCommandActions rolls the group back instead of assimilating it.
+				Result = Result.Failed;
 				if (_transaction.GetStatus() == TransactionStatus.Started)
 				{
 					_transaction.RollBack();

@@ -237,8 +237,7 @@ namespace ZalvoRo.Revit.FramingExtensions4D.Forms
 			"pack://application:,,,/ZalvoRo.Revit.FramingExtensions4D;component" +
 			@"\Forms\Resources\Images\Tree\Window_Framing.png",
 			"WindowFraming",
-			"pack://application:,,,/ZalvoRo.Revit.FramingExtensions4D;component" +
-			@"\Forms\Resources\Images\Tree\Window_Framing.png");
+			"WindowFraming");
 
         TreeNodeInfoVM _doorFraming = new TreeNodeInfoVM(
 			FramingLocalizationUtils.GetString("globalCaptionDoorFraming"),
@@ -482,7 +481,7 @@ namespace ZalvoRo.Revit.FramingExtensions4D.Forms
             model.Ridge.DisplayName = FramingLocalizationUtils.GetString("globalCaptionRidgeStudFloor");
 
             // The prefix is prepended to whatever key each node already has. For example,
-            // WindowFraming's full pack URI becomes "Floor" + that URI, and OpeningFraming's
+            // WindowFraming's "WindowFraming" becomes "FloorWindowFraming", and OpeningFraming's
             // "OpeningFrame" becomes "FloorOpeningFrame". Brace is deliberately left unprefixed,
             // so it keeps "Bracing".
             const string preview = "Floor";

@@ -6,8 +6,8 @@ using Autodesk.Revit.DB;
 namespace ZalvoRo.Revit.FramingExtensions4D.Classes.WorkShop {
     public class ViewConfigItem {
         /// <summary>
-        /// Returns false only when the view ends up with a name other than prefix + name. Null
-        /// view, blank prefix + name, and any exception all return true.
+        /// Returns false when the view ends up with a name other than prefix + name, or when an
+        /// exception escapes. Null view and blank prefix + name return true.
         /// </summary>
         public bool SetViewName(View view, string name, string viewNamePrefix = "", bool tryToSetOtherNameIfFailedToSetPassedOne = false, bool addErrorsToLog = true) {
             try {
@@ -53,7 +53,12 @@ namespace ZalvoRo.Revit.FramingExtensions4D.Classes.WorkShop {
                         return false;
                     }
                 }
-            } catch { }
+            } catch {
+                if (addErrorsToLog) {
+                    AssemblyErrorLoger.Log(ReportItemType.SettingAssemblyViewNameFailed, view, string.Format(SmartAssembliesML.GetString(Resources.ML.SmartAssemblies.warnSettingAssemblyViewNameFailed), viewNamePrefix + name));
+                }
+                return false;
+            }
             return true;
         }
     }

@@ -34,7 +34,8 @@ namespace ZalvoRo.BimTreeCore.UI.QuickHide.Views
 
         private void MainView_Loaded(object sender, RoutedEventArgs e)
         {
-            if ((QuickHideRepresenterModel)DataContext != null)
+            // SetModel has already run ViewLoaded for a model without a ParentView.
+            if ((QuickHideRepresenterModel)DataContext != null && ((QuickHideRepresenterModel)DataContext).ParentView != null)
                 ((QuickHideRepresenterModel)DataContext).ViewLoaded();
 
             // WPF can raise Loaded again whenever the pane is re-shown, so the handler detaches

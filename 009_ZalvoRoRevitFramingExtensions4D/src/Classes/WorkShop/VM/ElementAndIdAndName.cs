@@ -71,7 +71,7 @@ namespace ZalvoRo.Revit.FramingExtensions4D.Classes.WorkShop.VM {
 
         public string DisplayName {
             get {
-                return this.Number + " - " + this.Name;
+                return this.Number + " - " + this._name;
             }
         }
 

@@ -751,7 +751,7 @@ namespace ZalvoRo.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                             // are skipped.
                             if (method != null)
                             {
-                                var type = method.GetType();
+                                var type = method.GetParameters()[0].ParameterType;
                                 if (type == typeof(PartConfigurationVM) ||
                                     type == typeof(SheathingConfigurationVM))
                                     method.Invoke(tab, new object[] { EffectiveConfigurationVm });
