@@ -37,58 +37,58 @@ namespace ZalvoRo.Revit.BeamReinforcement.Menu
             //////////////////////////////////////////////////////////////
             // use Resources.resx to access texts and images
             //////////////////////////////////////////////////////////////
-            DockableMenuItem itemCreateWallReinforcement = new DockableMenuItem(
+            DockableMenuItem itemCreateBeamReinforcement = new DockableMenuItem(
                 typeof(cCreateBeamReinforcement).FullName,
                 Localization.GetString("cCreateBeamReinforcement"),
                 assembly.Location,
                 typeof(cCreateBeamReinforcement).FullName);
             // Each item reads its label from the resource key named after the command class, and
             // its tooltip from that key with "Tooltip" added.
-            itemCreateWallReinforcement.ToolTip = Localization.GetString("cCreateBeamReinforcementTooltip");
+            itemCreateBeamReinforcement.ToolTip = Localization.GetString("cCreateBeamReinforcementTooltip");
 
 
-            DockableMenuItem itemModifyWallReinforcement = new DockableMenuItem(
+            DockableMenuItem itemModifyBeamReinforcement = new DockableMenuItem(
                 typeof(cModifyBeamReinforcement).FullName,
                 Localization.GetString("cModifyBeamReinforcement"),
                 assembly.Location,
                 typeof(cModifyBeamReinforcement).FullName);
-            itemModifyWallReinforcement.ToolTip = Localization.GetString("cModifyBeamReinforcementTooltip");
+            itemModifyBeamReinforcement.ToolTip = Localization.GetString("cModifyBeamReinforcementTooltip");
 
-            DockableMenuItem itemUpdateWallReinforcement = new DockableMenuItem(
+            DockableMenuItem itemUpdateBeamReinforcement = new DockableMenuItem(
                 typeof(cUpdateBeamReinforcement).FullName,
                 Localization.GetString("cUpdateBeamReinforcement"),
                 assembly.Location,
                 typeof(cUpdateBeamReinforcement).FullName);
-            itemUpdateWallReinforcement.ToolTip = Localization.GetString("cUpdateBeamReinforcementTooltip");
+            itemUpdateBeamReinforcement.ToolTip = Localization.GetString("cUpdateBeamReinforcementTooltip");
 
-            DockableMenuItem itemUpdateWallReinforcementByBeamLink = new DockableMenuItem(
+            DockableMenuItem itemUpdateBeamReinforcementByBeamLink = new DockableMenuItem(
                 typeof(cUpdateByBeamLinkReinforcement).FullName,
                 Localization.GetString("cUpdateByBeamLinkReinforcement"),
                 assembly.Location,
                 typeof(cUpdateByBeamLinkReinforcement).FullName);
-            itemUpdateWallReinforcementByBeamLink.ToolTip = Localization.GetString("cUpdateByBeamLinkReinforcementTooltip");
+            itemUpdateBeamReinforcementByBeamLink.ToolTip = Localization.GetString("cUpdateByBeamLinkReinforcementTooltip");
 
 
-            DockableMenuItem itemDeleteLinkReinforcement = new DockableMenuItem(
+            DockableMenuItem itemDeleteBeamReinforcement = new DockableMenuItem(
                 typeof(cDeleteBeamReinforcement).FullName,
                 Localization.GetString("cDeleteBeamReinforcement"),
                 assembly.Location,
                 typeof(cDeleteBeamReinforcement).FullName);
-            itemDeleteLinkReinforcement.ToolTip = Localization.GetString("cDeleteBeamReinforcementTooltip");
+            itemDeleteBeamReinforcement.ToolTip = Localization.GetString("cDeleteBeamReinforcementTooltip");
 
-            DocableMenuGroup group3 = new DocableMenuGroup();
+            DocableMenuGroup insertModifyUpdateGroup = new DocableMenuGroup();
             // The second argument is the text used when the key "buttonInsertModifyUpdate" is not
             // found.
-            group3.Definition.Text = Localization.GetString("buttonInsertModifyUpdate", "Insert/Modify/Update");
-            group3.MenuItems.Add(itemCreateWallReinforcement);
-            group3.MenuItems.Add(itemModifyWallReinforcement);
-            group3.MenuItems.Add(itemUpdateWallReinforcement);
-            group3.MenuItems.Add(itemUpdateWallReinforcementByBeamLink);
-            group3.MenuItems.Add(itemDeleteLinkReinforcement);
+            insertModifyUpdateGroup.Definition.Text = Localization.GetString("buttonInsertModifyUpdate", "Insert/Modify/Update");
+            insertModifyUpdateGroup.MenuItems.Add(itemCreateBeamReinforcement);
+            insertModifyUpdateGroup.MenuItems.Add(itemModifyBeamReinforcement);
+            insertModifyUpdateGroup.MenuItems.Add(itemUpdateBeamReinforcement);
+            insertModifyUpdateGroup.MenuItems.Add(itemUpdateBeamReinforcementByBeamLink);
+            insertModifyUpdateGroup.MenuItems.Add(itemDeleteBeamReinforcement);
 
 
 
-            docableApps.MenuGroups.Add(group3);
+            docableApps.MenuGroups.Add(insertModifyUpdateGroup);
 
 
             //----  Configuration -----------------------
@@ -102,12 +102,12 @@ namespace ZalvoRo.Revit.BeamReinforcement.Menu
             // must hold the key under that name.
             itemBeamReinforcementConfigurator.ToolTip = Localization.GetString("cWallReinforcementConfiguratorTooltip");
 
-            DockableMenuItem itemWallLink = new DockableMenuItem(
+            DockableMenuItem itemBeamLink = new DockableMenuItem(
                 typeof(cBeamLink).FullName,
                 Localization.GetString("cBeamLink"),
                 assembly.Location,
                 typeof(cBeamLink).FullName);
-            itemWallLink.ToolTip = Localization.GetString("cBeamLinkTooltip");
+            itemBeamLink.ToolTip = Localization.GetString("cBeamLinkTooltip");
 
 
             DockableMenuItem itemConfigurePaths = new DockableMenuItem(
@@ -119,14 +119,14 @@ namespace ZalvoRo.Revit.BeamReinforcement.Menu
 
             // The Configuration group lists only the configurator, the link and paths, so loading
             // families and help appear only on the ribbon.
-            DocableMenuGroup group4 = new DocableMenuGroup();
-            group4.Definition.Text = Localization.GetString("buttonConfiguration", "Configuration");
-            group4.MenuItems.Add(itemBeamReinforcementConfigurator);
-            group4.MenuItems.Add(itemWallLink);
-            group4.MenuItems.Add(itemConfigurePaths);
+            DocableMenuGroup configurationGroup = new DocableMenuGroup();
+            configurationGroup.Definition.Text = Localization.GetString("buttonConfiguration", "Configuration");
+            configurationGroup.MenuItems.Add(itemBeamReinforcementConfigurator);
+            configurationGroup.MenuItems.Add(itemBeamLink);
+            configurationGroup.MenuItems.Add(itemConfigurePaths);
 
 
-            docableApps.MenuGroups.Add(group4);
+            docableApps.MenuGroups.Add(configurationGroup);
 
 
 
