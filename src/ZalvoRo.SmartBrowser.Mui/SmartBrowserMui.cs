@@ -17,8 +17,7 @@ public static class SmartBrowserMui
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetString(string mlCode, string defaultValue = "")
     {
-        string localizedString = Ac.Mui.Localization.GetString(Assembly.GetExecutingAssembly(), mlCode, defaultValue);
-        return localizedString;
+        return Ac.Mui.Localization.GetString(Assembly.GetExecutingAssembly(), mlCode, defaultValue);
     }
 
     /// <summary>
@@ -28,8 +27,7 @@ public static class SmartBrowserMui
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetString(string name, object[] arguments)
     {
-        string localizedString = Ac.Mui.Localization.GetString(Assembly.GetCallingAssembly(), name, arguments);
-        return localizedString;
+        return Ac.Mui.Localization.GetString(Assembly.GetCallingAssembly(), name, arguments);
     }
 
     public static void SetControlsText(System.Windows.Forms.Control container)

@@ -178,7 +178,7 @@ namespace ZalvoRo.Revit.BeamReinforcement.Core
 
 			_beamReinforcementCreator = new BeamReinforcementCreator(this.UiApp);
 
-			IntegerUpDown integerUpDown = new IntegerUpDown();
+			new IntegerUpDown();
 
 			//Start Ga event
 			InitializeGA();

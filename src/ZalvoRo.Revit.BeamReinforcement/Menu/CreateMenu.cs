@@ -56,19 +56,19 @@ namespace ZalvoRo.Revit.BeamReinforcement.Menu
             // Create ribbon
             CreateRibbon ribbon = new CreateRibbon(_menuBuilder);
 
-            MenuBuilder.Ribbon.Menu _menu = new MenuBuilder.Ribbon.Menu(_menuBuilder);
+            MenuBuilder.Ribbon.Menu menu = new MenuBuilder.Ribbon.Menu(_menuBuilder);
 
             /////////// Beam Reinforcement
 
             _menuBuilder.AddMenuItem(ribbon.CreateReinfInsertMenuItem());
             // This separator is named so it can be found by name later; the other separators are
             // unnamed.
-            _menuBuilder.AddMenuItem(_menu.CreateSeparator("FirstSeparator"));
+            _menuBuilder.AddMenuItem(menu.CreateSeparator("FirstSeparator"));
             _menuBuilder.AddMenuItem(ribbon.CreateReinfModifyMenuItem());
-            _menuBuilder.AddMenuItem(_menu.CreateSeparator());
+            _menuBuilder.AddMenuItem(menu.CreateSeparator());
             _menuBuilder.AddMenuItem(ribbon.CreateReinfUpdateMenuItem());
 
-            _menuBuilder.AddMenuItem(_menu.CreateSeparator());
+            _menuBuilder.AddMenuItem(menu.CreateSeparator());
 
             _menuBuilder.AddMenuItem(ribbon.CreateReinfConfigMenuItem());
 
@@ -107,9 +107,8 @@ namespace ZalvoRo.Revit.BeamReinforcement.Menu
 
         private static Bitmap GetImageFromResource(string name)
         {
-            object o = Properties.Resources.ResourceManager.GetObject(name);
             // Returns null both for a missing resource and for a resource that is not a Bitmap.
-            return o == null ? null : o as Bitmap;
+            return Properties.Resources.ResourceManager.GetObject(name) as Bitmap;
 
         }
         #endregion

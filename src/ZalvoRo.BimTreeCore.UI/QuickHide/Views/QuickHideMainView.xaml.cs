@@ -29,13 +29,13 @@ namespace ZalvoRo.BimTreeCore.UI.QuickHide.Views
             // ViewLoaded runs here only when the model has no ParentView; otherwise it waits for
             // the Loaded handler.
             if (bimModel.ParentView is null)
-                ((QuickHideRepresenterModel)DataContext).ViewLoaded();
+                bimModel.ViewLoaded();
         }
 
         private void MainView_Loaded(object sender, RoutedEventArgs e)
         {
             // SetModel has already run ViewLoaded for a model without a ParentView.
-            if ((QuickHideRepresenterModel)DataContext != null && ((QuickHideRepresenterModel)DataContext).ParentView != null)
+            if (DataContext != null && ((QuickHideRepresenterModel)DataContext).ParentView != null)
                 ((QuickHideRepresenterModel)DataContext).ViewLoaded();
 
             // WPF can raise Loaded again whenever the pane is re-shown, so the handler detaches

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using System.Windows.Data;
 
 namespace ZalvoRo.Revit.ReinforcementTools.Forms.WallReinforcement;
 
@@ -21,7 +20,7 @@ public partial class BarItemInConfigData : UserControl
         
         try
         {
-        	var itemsSourceCount = ((CollectionView)this.dg.Items).Count;
+        	var itemsSourceCount = this.dg.Items.Count;
         	// Renumber every loaded row, because adding or removing an item shifts the positions
         	// of rows already shown.
         	for(int i = 0; i < itemsSourceCount; ++i)
